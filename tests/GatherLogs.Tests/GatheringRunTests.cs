@@ -91,14 +91,15 @@ namespace GatherLogs.Tests
             using (var run = new ProgramRun())
             {
                 run.WriteFile(Path.Combine(run.TempFolder, "syncfusion_20.1.0.47_essentialstudio.log"), "studio");
-                run.WriteFile(Path.Combine(run.TempFolder, "syncfusion_dashboard_5.1.0.20.log"), "dashboard");
+                run.WriteFile(Path.Combine(run.TempFolder, "syncfusion_dashboard_5.1.0.20_install.log"), "dashboard");
                 run.WriteFile(Path.Combine(run.TempFolder, "other_20.1.0.47.log"), "other");
 
                 run.Run();
 
                 Assert.Equal("studio", run.ReadGathered("InstallationLog", "Essential Studio", "20.1.0.47", "syncfusion_20.1.0.47_essentialstudio.log"));
-                Assert.Equal("dashboard", run.ReadGathered("InstallationLog", "Dashboard Platform", "syncfusion_dashboard_5.1.0.20.log"));
+                Assert.Equal("dashboard", run.ReadGathered("InstallationLog", "Dashboard Platform", "syncfusion_dashboard_5.1.0.20_install.log"));
                 Assert.False(run.Gathered("InstallationLog", "Essential Studio", "20.1.0.47", "other_20.1.0.47.log"));
+                Assert.False(Directory.Exists(Path.Combine(run.AppFolder, "GatherLogs", "InstallationLog", "Essential Studio", "5.1.0.20")));
             }
         }
 
