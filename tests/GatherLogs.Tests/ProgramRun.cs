@@ -54,12 +54,11 @@ namespace GatherLogs.Tests
         /// <summary>
         /// Writes a file below the run's root folder, making its folders.
         /// </summary>
-        public string WriteFile(string relativePath, string text = "")
+        public void WriteFile(string relativePath, string text = "")
         {
             string path = Path.Combine(Root, relativePath);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
-            return path;
         }
 
         /// <summary>
