@@ -17,12 +17,16 @@ namespace GatherLogs.Tests
                 string exe = Path.Combine(run.AppFolder, "GatherLogs.exe");
                 run.WriteFile(Path.Combine(run.WmiRepository, "root/SecurityCenter2/AntivirusProduct/1"), "displayName=Guard One\npathToSignedProductExe=" + exe + "\nproductState=397568\n");
                 run.WriteFile(Path.Combine(run.WmiRepository, "root/SecurityCenter2/AntivirusProduct/2"), "displayName=Guard Two\npathToSignedProductExe=%ProgramFiles%\\Guard Two\\guard.exe\n");
+                // Mono's File.Exists takes the backslashes as part of the name, FileVersionInfo as separators.
+                File.Copy(exe, Path.Combine(run.AppFolder, @"%systemdrive%\Program Files (x86)\Guard Two\guard.exe"));
+                run.WriteFile(Path.Combine(run.AppFolder, "%systemdrive%/Program Files (x86)/Guard Two/guard.exe"));
+                File.Copy(exe, Path.Combine(run.AppFolder, "%systemdrive%/Program Files (x86)/Guard Two/guard.exe"), true);
 
                 run.Run();
 
                 string version = FileVersionInfo.GetVersionInfo(exe).ProductVersion;
                 Assert.False(string.IsNullOrEmpty(version));
-                Assert.Equal("Installed AntiVirus Product: \r\nGuard One " + version + ", Guard Two \r\n", run.ReadGathered("AntiVirusInformation.log"));
+                Assert.Equal("Installed AntiVirus Product: \r\nGuard One " + version + ", Guard Two " + version + "\r\n", run.ReadGathered("AntiVirusInformation.log"));
                 Assert.Contains("GatherLogs/AntiVirusInformation.log", run.ListArchive());
             }
         }

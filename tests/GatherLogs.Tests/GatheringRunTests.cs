@@ -86,6 +86,24 @@ namespace GatherLogs.Tests
         }
 
         [Fact]
+        public void KeysUnderSoftwareSyncfusionAreReadWhereThereIsNoWow6432NodeKey()
+        {
+            using (var run = new ProgramRun())
+            {
+                string versions = @"SOFTWARE\Syncfusion\Essential Suite\InstalledVersions\";
+                run.WriteKey(versions + "20.1.0.47", ("", Path.Combine(run.Root, "es20")));
+                run.WriteKey(versions + "19.4.0.38", ("Windows Forms", Path.Combine(run.Root, "wf")));
+                run.WriteFile("es20/Assemblies/Syncfusion.Grid.Windows.dll");
+                run.WriteFile("wf/Assemblies/Syncfusion.Tools.Windows.dll");
+
+                run.Run();
+
+                Assert.Contains("Syncfusion.Grid.Windows.dll", run.ReadGathered("essential suite", "20.1.0.47", "AssembliesList.txt"));
+                Assert.Contains("Syncfusion.Tools.Windows.dll", run.ReadGathered("essential suite", "Windows Forms", "19.4.0.38", "AssembliesList.txt"));
+            }
+        }
+
+        [Fact]
         public void TempLogsAreFiledUnderTheirVersionOrPlatform()
         {
             using (var run = new ProgramRun())
@@ -93,11 +111,13 @@ namespace GatherLogs.Tests
                 run.WriteFile(Path.Combine(run.TempFolder, "syncfusion_20.1.0.47_essentialstudio.log"), "studio");
                 run.WriteFile(Path.Combine(run.TempFolder, "syncfusion_dashboard_5.1.0.20_install.log"), "dashboard");
                 run.WriteFile(Path.Combine(run.TempFolder, "other_20.1.0.47.log"), "other");
+                run.WriteFile(Path.Combine(run.TempFolder, "setup", "syncfusion_21.1.0.35_essentialstudio.log"), "nested");
 
                 run.Run();
 
                 Assert.Equal("studio", run.ReadGathered("InstallationLog", "Essential Studio", "20.1.0.47", "syncfusion_20.1.0.47_essentialstudio.log"));
                 Assert.Equal("dashboard", run.ReadGathered("InstallationLog", "Dashboard Platform", "syncfusion_dashboard_5.1.0.20_install.log"));
+                Assert.Equal("nested", run.ReadGathered("InstallationLog", "Essential Studio", "21.1.0.35", "syncfusion_21.1.0.35_essentialstudio.log"));
                 Assert.False(run.Gathered("InstallationLog", "Essential Studio", "20.1.0.47", "other_20.1.0.47.log"));
                 Assert.False(Directory.Exists(Path.Combine(run.AppFolder, "GatherLogs", "InstallationLog", "Essential Studio", "5.1.0.20")));
             }

@@ -1141,7 +1141,7 @@ namespace GatherLogs
                     }
                     else
                     {
-                        string sourceCheckPath1 = Environment.ExpandEnvironmentVariables("%systemdrive%") + @"\Program Files(x86)" + AntiVirusFilePath;
+                        string sourceCheckPath1 = Environment.ExpandEnvironmentVariables("%systemdrive%") + @"\Program Files (x86)" + AntiVirusFilePath;
 
                         sourceFileExistingPath = sourceCheckPath1;
                     }
@@ -1200,7 +1200,7 @@ namespace GatherLogs
                         {
 
                             InstallLogpath = LogFolder + @"\GatherLogs\InstallationLog\Essential Studio\" + version;
-                            copypath = Path.Combine(source, Path.GetFileName(tempFile));
+                            copypath = tempFile;
                             destpath = Path.Combine(InstallLogpath, Path.GetFileName(tempFile));
 
                             if (!Directory.Exists(InstallLogpath))
@@ -1220,7 +1220,7 @@ namespace GatherLogs
 
                                 InstallLogpath = LogFolder + @"\GatherLogs\InstallationLog\" + dashInstallLogpath;
 
-                                copypath = Path.Combine(source, Path.GetFileName(tempFile));
+                                copypath = tempFile;
                                 destpath = Path.Combine(InstallLogpath, Path.GetFileName(tempFile));
 
                                 if (!Directory.Exists(InstallLogpath))
@@ -1447,6 +1447,7 @@ namespace GatherLogs
             processInfo.WindowStyle = ProcessWindowStyle.Hidden;
             processInfo.CreateNoWindow = true;
             Process p = Process.Start(processInfo);
+            p.StandardOutput.ReadToEnd();
             p.WaitForExit();
 
             Logentries("\r\nAction:Compression process completed \r\n");
@@ -1513,13 +1514,14 @@ namespace GatherLogs
 
             string mySubKey = string.Empty;
             string ListofInstalledProducts = string.Empty;
-            mySubKey = @"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform + @"\InstalledVersions";
+            string SyncfusionKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform, RegistryKeyPermissionCheck.ReadSubTree) != null ? @"SOFTWARE\Wow6432Node\Syncfusion\" : @"SOFTWARE\Syncfusion\";
+            mySubKey = SyncfusionKey + InstallPlatform + @"\InstalledVersions";
             RegistryKey SubKey = Registry.LocalMachine.OpenSubKey(mySubKey, RegistryKeyPermissionCheck.ReadSubTree);
             try
             {
                 if (SubKey == null)
                 {
-                    mySubKey = @"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform;
+                    mySubKey = SyncfusionKey + InstallPlatform;
                 }
 
                 SubKey = Registry.LocalMachine.OpenSubKey(mySubKey + @"\" + versionNumber);
@@ -1626,12 +1628,13 @@ namespace GatherLogs
             string mySubKey = string.Empty;
             string ListofInstalledVersion = string.Empty;
 
-            mySubKey = @"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform + @"\InstalledVersions";
+            string SyncfusionKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform, RegistryKeyPermissionCheck.ReadSubTree) != null ? @"SOFTWARE\Wow6432Node\Syncfusion\" : @"SOFTWARE\Syncfusion\";
+            mySubKey = SyncfusionKey + InstallPlatform + @"\InstalledVersions";
 
             RegistryKey SubKey = Registry.LocalMachine.OpenSubKey(mySubKey, RegistryKeyPermissionCheck.ReadSubTree);
             if (SubKey == null)
             {
-                mySubKey = @"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform;
+                mySubKey = SyncfusionKey + InstallPlatform;
             }
 
             try
@@ -1700,12 +1703,13 @@ namespace GatherLogs
             string mySubKey = string.Empty;
             string ListofInstalledVersion = string.Empty;
 
-            mySubKey = @"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform + @"\InstalledVersions";
+            string SyncfusionKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform, RegistryKeyPermissionCheck.ReadSubTree) != null ? @"SOFTWARE\Wow6432Node\Syncfusion\" : @"SOFTWARE\Syncfusion\";
+            mySubKey = SyncfusionKey + InstallPlatform + @"\InstalledVersions";
 
             RegistryKey SubKey = Registry.LocalMachine.OpenSubKey(mySubKey, RegistryKeyPermissionCheck.ReadSubTree);
             if (SubKey == null)
             {
-                mySubKey = @"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform;
+                mySubKey = SyncfusionKey + InstallPlatform;
             }
 
             try
