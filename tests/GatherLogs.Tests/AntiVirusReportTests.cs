@@ -19,8 +19,8 @@ namespace GatherLogs.Tests
                 run.WriteFile(Path.Combine(run.WmiRepository, "root/SecurityCenter2/AntivirusProduct/2"), "displayName=Guard Two\npathToSignedProductExe=%ProgramFiles%\\Guard Two\\guard.exe\n");
                 // Mono's File.Exists takes the backslashes as part of the name, FileVersionInfo as separators.
                 File.Copy(exe, Path.Combine(run.AppFolder, @"%systemdrive%\Program Files (x86)\Guard Two\guard.exe"));
-                run.WriteFile(Path.Combine(run.AppFolder, "%systemdrive%/Program Files (x86)/Guard Two/guard.exe"));
-                File.Copy(exe, Path.Combine(run.AppFolder, "%systemdrive%/Program Files (x86)/Guard Two/guard.exe"), true);
+                Directory.CreateDirectory(Path.Combine(run.AppFolder, "%systemdrive%/Program Files (x86)/Guard Two"));
+                File.Copy(exe, Path.Combine(run.AppFolder, "%systemdrive%/Program Files (x86)/Guard Two/guard.exe"));
 
                 run.Run();
 
