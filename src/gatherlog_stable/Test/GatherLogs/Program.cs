@@ -57,7 +57,7 @@ namespace GatherLogs
 
                                 File.AppendAllText(GatherLogsFolder + @"\GatherLogs\" + InstalledPlatform + @"\GACAssembliesList.txt", " \r\n ");
 
-                                File.AppendAllText(GatherLogsFolder + @"\GatherLogs\" + InstalledPlatform + @"\GACAssembliesList.txt", (new DirectoryInfo(@"C:\Windows\Microsoft.NET\assembly\GAC_MSIL\").Name).ToString() + " \r\n ");
+                                File.AppendAllText(GatherLogsFolder + @"\GatherLogs\" + InstalledPlatform + @"\GACAssembliesList.txt", new DirectoryInfo(@"C:\Windows\Microsoft.NET\assembly\GAC_MSIL\").Name + " \r\n ");
 
                                 GatherAssembliesFromFolder(@"C:\Windows\Microsoft.NET\assembly\GAC_MSIL\", GatherLogsFolder + @"\GatherLogs\" + InstalledPlatform + @"\GACAssembliesList.txt");
 
@@ -100,7 +100,7 @@ namespace GatherLogs
 
                                                         File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\PreCompiledAssembliesList.txt", " \r\n ");
 
-                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\PreCompiledAssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\PreCompiledAssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                         GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\PreCompiledAssembliesList.txt");
 
@@ -122,7 +122,7 @@ namespace GatherLogs
 
                                                         File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\AssembliesList.txt", " \r\n ");
 
-                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\AssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\AssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                         GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\AssembliesList.txt");
 
@@ -143,7 +143,7 @@ namespace GatherLogs
 
                                                         File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", " \r\n ");
 
-                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                         GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt");
                                                     }
@@ -158,7 +158,7 @@ namespace GatherLogs
 
                                                         File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", " \r\n ");
 
-                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                         GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt");
                                                     }
@@ -175,7 +175,7 @@ namespace GatherLogs
 
                                                         File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\PatchAssembliesList.txt", " \r\n ");
 
-                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\PatchAssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                        File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\PatchAssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                         GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + InstalledProduct + @"\" + GetInstalledVersion + @"\PatchAssembliesList.txt");
 
@@ -475,7 +475,7 @@ namespace GatherLogs
 
                                                 File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\PreCompiledAssembliesList.txt", " \r\n ");
 
-                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\PreCompiledAssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\PreCompiledAssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                 GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\PreCompiledAssembliesList.txt");
 
@@ -496,7 +496,7 @@ namespace GatherLogs
 
                                                 File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\AssembliesList.txt", " \r\n ");
 
-                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\AssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\AssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                 GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\AssembliesList.txt");
 
@@ -519,7 +519,7 @@ namespace GatherLogs
 
                                                 File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", " \r\n ");
 
-                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                 GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt");
                                             }
@@ -534,7 +534,7 @@ namespace GatherLogs
 
                                                 File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", " \r\n ");
 
-                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                 GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\SilverlightAssembliesList.txt");
                                             }
@@ -551,7 +551,7 @@ namespace GatherLogs
 
                                                 File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\PatchAssembliesList.txt", " \r\n ");
 
-                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\PatchAssembliesList.txt", (new DirectoryInfo(sourcepath).Name).ToString() + " \r\n ");
+                                                File.AppendAllText(Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\PatchAssembliesList.txt", new DirectoryInfo(sourcepath).Name + " \r\n ");
 
                                                 GatherAssembliesFromFolder(sourcepath, Application.StartupPath + @"\GatherLogs\" + InstalledPlatform + @"\" + GetInstalledVersion + @"\PatchAssembliesList.txt");
 
@@ -1013,13 +1013,13 @@ namespace GatherLogs
                     {
                         string filename = Application.StartupPath + @"\GatherLogs\InstallLogInformation.log";
 
-                        File.AppendAllText(filename, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.AppendAllText(filename, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                     }
                     else
                     {
                         string filename = Application.StartupPath + @"\GatherLogs\InstallLogInformation.log";
 
-                        File.WriteAllText(filename, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*',65));
+                        File.WriteAllText(filename, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*',65));
                     }
                 }
                 CompressionProcess();
@@ -1437,8 +1437,8 @@ namespace GatherLogs
 
             Logentries("\r\nAction:Start compressing the log files \r\n");
 
-            string targetfile = Path.Combine(new string[] { LogFolder + @"\SyncfusionLogs_" + currentDate + "_" + timePart + ".7z" });
-            string sourceFolder = Path.Combine(new string[] { LogFolder + @"\" + "GatherLogs" });
+            string targetfile = LogFolder + @"\SyncfusionLogs_" + currentDate + "_" + timePart + ".7z";
+            string sourceFolder = LogFolder + @"\" + "GatherLogs";
             string Arguments = @"a -t7z  """ + targetfile + @""" """ + sourceFolder + @"""";
 
             var processInfo = new ProcessStartInfo(Application.StartupPath + @"\7zr.exe", Arguments);
@@ -1452,11 +1452,11 @@ namespace GatherLogs
 
             Logentries("\r\nAction:Compression process completed \r\n");
 
-            System.Console.WriteLine("\r\nLog information has been collected for the specified versions and packed into the SyncfusionLogs_" + currentDate + "_" + timePart + ".7z file in the same folder.\r\n");
+            Console.WriteLine("\r\nLog information has been collected for the specified versions and packed into the SyncfusionLogs_" + currentDate + "_" + timePart + ".7z file in the same folder.\r\n");
 
-            System.Console.WriteLine("\r\nClick Enter to end.\r\n");
+            Console.WriteLine("\r\nClick Enter to end.\r\n");
 
-            System.Console.ReadLine();
+            Console.ReadLine();
 
         }
 
@@ -1680,7 +1680,7 @@ namespace GatherLogs
             {
                 if (file.ToLower().Contains("syncfusion"))
                 {
-                    File.AppendAllText(filePath, (new FileInfo(file).Name).ToString() + " \r\n ");
+                    File.AppendAllText(filePath, new FileInfo(file).Name + " \r\n ");
                 }
 
             }
@@ -1691,7 +1691,7 @@ namespace GatherLogs
                 {
 
                     File.AppendAllText(filePath, " \r\n ");
-                    File.AppendAllText(filePath, (new DirectoryInfo(directory).FullName).ToString() + " \r\n ");
+                    File.AppendAllText(filePath, new DirectoryInfo(directory).FullName + " \r\n ");
 
                     GatherAssembliesFromFolder(directory, filePath);
                 }
