@@ -1030,7 +1030,6 @@ namespace GatherLogs
         {
             string antiVirusProduct = string.Empty;
             string antiVirusVersion = string.Empty;
-            string logFilesLocation = string.Empty;
                 
             try
             {
@@ -1553,7 +1552,6 @@ namespace GatherLogs
         public static string GetInstallVersion(string platform)
         {
             string ListofInstalledVersion = string.Empty;
-             string location = string.Empty; 
             
             string InstalledVersion = @"SOFTWARE\Wow6432Node\Syncfusion\" + platform + @"\InstalledVersions";
 
@@ -1647,8 +1645,6 @@ namespace GatherLogs
 
                     if (productsubKey != null)
                     {
-                        var vKeyName = productsubKey.GetValueNames();
-
                         if (productsubKey.ToString().ToLower().Contains("machine learning"))
                         {
                             ListofInstalledVersion = productsubKey.GetValue("MachineLearning") as string;
