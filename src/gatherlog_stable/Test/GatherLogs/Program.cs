@@ -1039,11 +1039,11 @@ namespace GatherLogs
                 coOptions.EnablePrivileges = true;
                 coOptions.Impersonation = ImpersonationLevel.Impersonate;
 
-                ManagementScope path = new ManagementScope(wmipathstr, coOptions);
-                path.Connect();
+                ManagementScope scope = new ManagementScope(wmipathstr, coOptions);
+                scope.Connect();
                 ObjectQuery query = new ObjectQuery("SELECT * FROM AntivirusProduct");
 
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(path, query);
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 
                 ManagementObjectCollection instances = searcher.Get();
 
@@ -1054,11 +1054,11 @@ namespace GatherLogs
 
                         wmipathstr = @"\\" + Environment.MachineName + @"\root\SecurityCenter";
 
-                        path = new ManagementScope(wmipathstr, coOptions);
-                        path.Connect();
+                        scope = new ManagementScope(wmipathstr, coOptions);
+                        scope.Connect();
                         query = new ObjectQuery("SELECT * FROM AntivirusProduct");
 
-                        searcher = new ManagementObjectSearcher(path, query);
+                        searcher = new ManagementObjectSearcher(scope, query);
 
                         instances = searcher.Get();
 
@@ -1070,7 +1070,7 @@ namespace GatherLogs
                 try
                 {
                     string virusProduct = string.Empty;
-                    string virusPathandVersion = string.Empty;
+                    string virusPath = string.Empty;
 
                     if(instances.Count > 0)
                     {
@@ -1079,8 +1079,8 @@ namespace GatherLogs
                             if (!string.IsNullOrEmpty(antiVirusProduct))
                             {
                                 virusProduct = item["displayName"].ToString();
-                                virusPathandVersion = item["pathToSignedProductExe"].ToString();
-                                antiVirusVersion = GetAntiVirusVersion(virusPathandVersion);
+                                virusPath = item["pathToSignedProductExe"].ToString();
+                                antiVirusVersion = GetAntiVirusVersion(virusPath);
 
                                 virusProduct = virusProduct + " " + antiVirusVersion;
 
@@ -1089,8 +1089,8 @@ namespace GatherLogs
                             else
                             {
                                 antiVirusProduct = item["displayName"].ToString();
-                                virusPathandVersion = item["pathToSignedProductExe"].ToString();
-                                antiVirusVersion = GetAntiVirusVersion(virusPathandVersion);
+                                virusPath = item["pathToSignedProductExe"].ToString();
+                                antiVirusVersion = GetAntiVirusVersion(virusPath);
 
                                 antiVirusProduct = antiVirusProduct + " " + antiVirusVersion;
                             }
@@ -1117,7 +1117,7 @@ namespace GatherLogs
         {
             try
             {
-                string buildDate = string.Empty;
+                string productVersion = string.Empty;
                 string sourceFileExistingPath = string.Empty;
 
                 //Get Antivirus Version
@@ -1149,11 +1149,11 @@ namespace GatherLogs
                 //Get Antivirus version and the release time
                 if (File.Exists(sourceFileExistingPath))
                 {
-                    FileVersionInfo GetAntiVirusBuildVersion = FileVersionInfo.GetVersionInfo(sourceFileExistingPath);
+                    FileVersionInfo antiVirusVersionInfo = FileVersionInfo.GetVersionInfo(sourceFileExistingPath);
 
-                    buildDate = GetAntiVirusBuildVersion.ProductVersion;
+                    productVersion = antiVirusVersionInfo.ProductVersion;
 
-                    return buildDate;
+                    return productVersion;
                 }
                 else
                     return null;
@@ -1466,26 +1466,26 @@ namespace GatherLogs
         public static string GetInstallPlatforms()
         {
 
-            string ListofInstalledVersion = string.Empty;
+            string ListofInstalledPlatforms = string.Empty;
             string Key = @"SOFTWARE\Wow6432Node\Syncfusion";
             try
             {
 
-                RegistryKey InstalledVersion = Registry.LocalMachine.OpenSubKey(Key, RegistryKeyPermissionCheck.ReadSubTree);
+                RegistryKey InstalledPlatforms = Registry.LocalMachine.OpenSubKey(Key, RegistryKeyPermissionCheck.ReadSubTree);
 
-                if (InstalledVersion == null)
+                if (InstalledPlatforms == null)
                 {
                     Key = @"SOFTWARE\Syncfusion\";
 
-                    InstalledVersion = Registry.LocalMachine.OpenSubKey(Key, RegistryKeyPermissionCheck.ReadSubTree);
+                    InstalledPlatforms = Registry.LocalMachine.OpenSubKey(Key, RegistryKeyPermissionCheck.ReadSubTree);
                 }
 
 
-                if (InstalledVersion != null)
+                if (InstalledPlatforms != null)
                 {
-                    foreach (string vKeyName in InstalledVersion.GetSubKeyNames())
+                    foreach (string platformName in InstalledPlatforms.GetSubKeyNames())
                     {
-                        ListofInstalledVersion = vKeyName + "," + ListofInstalledVersion.TrimEnd(',');
+                        ListofInstalledPlatforms = platformName + "," + ListofInstalledPlatforms.TrimEnd(',');
 
                     }
                 }
@@ -1499,7 +1499,7 @@ namespace GatherLogs
                 Logentries("\r\nException in getting installed platforms. \r\n" + e);
             }
 
-            return ListofInstalledVersion;
+            return ListofInstalledPlatforms;
         }
 
         /// <summary>
@@ -1619,12 +1619,12 @@ namespace GatherLogs
         /// Get the Install location from the Registry key.
         /// </summary>
         /// <param name="versionNumber">Version</param>
-        /// <param name="InstallPlatform">Product name</param>
+        /// <param name="InstallPlatform">Platform name</param>
         /// <returns>Install location</returns>
         public static string GetInstallLocation(string versionNumber, string InstallPlatform)
         {
             string mySubKey = string.Empty;
-            string ListofInstalledVersion = string.Empty;
+            string installLocation = string.Empty;
 
             string SyncfusionKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform, RegistryKeyPermissionCheck.ReadSubTree) != null ? @"SOFTWARE\Wow6432Node\Syncfusion\" : @"SOFTWARE\Syncfusion\";
             mySubKey = SyncfusionKey + InstallPlatform + @"\InstalledVersions";
@@ -1647,15 +1647,15 @@ namespace GatherLogs
                     {
                         if (productsubKey.ToString().ToLower().Contains("machine learning"))
                         {
-                            ListofInstalledVersion = productsubKey.GetValue("MachineLearning") as string;
+                            installLocation = productsubKey.GetValue("MachineLearning") as string;
                         }
                         else if (productsubKey.ToString().ToLower().Contains("etl"))
                         {
-                            ListofInstalledVersion = productsubKey.GetValue("ETL") as string;
+                            installLocation = productsubKey.GetValue("ETL") as string;
                         }
                         else
                         {
-                            ListofInstalledVersion = productsubKey.GetValue("") as string;
+                            installLocation = productsubKey.GetValue("") as string;
                         }
                     }
                 }
@@ -1665,7 +1665,7 @@ namespace GatherLogs
                 Logentries("\r\nException in getting install location . \r\n" + e);
             }
 
-            return ListofInstalledVersion;
+            return installLocation;
         }
 
         public static void GatherAssembliesFromFolder(string path, string filePath)
@@ -1697,7 +1697,7 @@ namespace GatherLogs
         public static string GetInstallLocations(string versionNumber, string InstallPlatform, string product)
         {
             string mySubKey = string.Empty;
-            string ListofInstalledVersion = string.Empty;
+            string installLocation = string.Empty;
 
             string SyncfusionKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Syncfusion\" + InstallPlatform, RegistryKeyPermissionCheck.ReadSubTree) != null ? @"SOFTWARE\Wow6432Node\Syncfusion\" : @"SOFTWARE\Syncfusion\";
             mySubKey = SyncfusionKey + InstallPlatform + @"\InstalledVersions";
@@ -1718,7 +1718,7 @@ namespace GatherLogs
 
                     if (productsubKey != null)
                     {
-                        ListofInstalledVersion = productsubKey.GetValue(product) as string;
+                        installLocation = productsubKey.GetValue(product) as string;
                     }
                 }
             }
@@ -1727,7 +1727,7 @@ namespace GatherLogs
                 Logentries("\r\nException in getting install location . \r\n" + e);
             }
 
-            return ListofInstalledVersion;
+            return installLocation;
         }
     }
 }
