@@ -326,7 +326,7 @@ namespace GatherLogs
                                                     {
                                                         Logentries("\r\nAction:Getting log files from the install location ", InstalledPlatform, InstalledProduct, GetInstalledVersion);
 
-                                                        string[] installLocations = new string[2] { "Infrastructure", "Utilities" };
+                                                        string[] installLocations = { "Infrastructure", "Utilities" };
 
                                                         foreach (string installlocation in installLocations)
                                                         {
@@ -702,7 +702,7 @@ namespace GatherLogs
                                             {
                                                 Logentries("\r\nAction:Getting log files from the install location ", GetInstalledVersion, InstalledPlatform);
 
-                                                string[] installLocations = new string[2] { "Infrastructure", "Utilities" };
+                                                string[] installLocations = { "Infrastructure", "Utilities" };
 
                                                 foreach (string installlocation in installLocations)
                                                 {
